@@ -1,0 +1,33 @@
+namespace ServiceTool.Data.ProductImage
+{
+    /// <summary>
+    /// ProductImageManagerException
+    /// </summary>
+    [System.Serializable]
+    public class ProductImageManagerException
+        :
+        System.Exception
+    {
+        /// <summary>
+        /// Raised by LoadProductImage(string) when the file name is null, empty or not found in the
+        /// image folder.
+        /// </summary>
+        public ProductImageManagerException()
+        { }
+
+        public ProductImageManagerException( string message )
+            : base( message )
+        { }
+
+        public ProductImageManagerException( string message, System.Exception inner )
+            : base( message, inner )
+        { }
+
+        /// <summary>
+        /// Serialization constructor; it does not pass info or context to the base constructor.
+        /// </summary>
+        protected ProductImageManagerException( System.Runtime.Serialization.SerializationInfo info,
+                                                System.Runtime.Serialization.StreamingContext context )
+        { }
+    }
+}
