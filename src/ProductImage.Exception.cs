@@ -24,10 +24,11 @@ namespace ServiceTool.Data.ProductImage
         { }
 
         /// <summary>
-        /// Serialization constructor; it does not pass info or context to the base constructor.
+        /// Serialization constructor; it passes info and context to the base constructor.
         /// </summary>
         protected ProductImageManagerException( System.Runtime.Serialization.SerializationInfo info,
                                                 System.Runtime.Serialization.StreamingContext context )
+            : base( info, context )
         { }
     }
 }
