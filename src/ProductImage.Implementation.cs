@@ -20,8 +20,9 @@ namespace ServiceTool.Data.ProductImage
         [System.Obsolete]
         public ProductImageManager()
         {
-			// Leaves productImageList null, so the lookup methods and the parameterless
-			// LoadProductImage throw until a list is supplied.
+			// Starts with an empty list of its own, as no list can be supplied later.
+			this.productImageList = new System.Windows.Forms.ImageList();
+
 			this.productImageFolder = System.AppDomain.CurrentDomain.BaseDirectory +
 			                          "DataIn\\App\\Img\\";
 
@@ -48,11 +49,23 @@ namespace ServiceTool.Data.ProductImage
 
 		public bool ImageListContains( System.Drawing.Image productImage )
 		{
-			// Compares references, so an equal picture loaded from the same file again is not
-			// found.
+			// The list hands out new copies made to its own settings, so the picture is copied the
+			// same way through a list like it, and the copies are compared by their content.
+			System.Drawing.ImageConverter converter = new System.Drawing.ImageConverter();
+			byte[] wanted;
+
+			using( System.Windows.Forms.ImageList probe = new System.Windows.Forms.ImageList() )
+			{
+				probe.ColorDepth = this.productImageList.ColorDepth;
+				probe.ImageSize = this.productImageList.ImageSize;
+				probe.TransparentColor = this.productImageList.TransparentColor;
+				probe.Images.Add( productImage );
+				wanted = (byte[]) converter.ConvertTo( probe.Images[0], typeof( byte[] ) );
+			}
+
 			foreach( System.Drawing.Image image in this.productImageList.Images )
 			{
-				if( image == productImage )
+				if( System.Linq.Enumerable.SequenceEqual( (byte[]) converter.ConvertTo( image, typeof( byte[] ) ), wanted ) )
 					return true;
 			}
 

@@ -79,6 +79,18 @@ namespace ServiceTool.Data.ProductImage.Tests
 		}
 
 		[Xunit.Fact]
+		public void ImageListContainsFindsALoadedPictureByItsContent()
+		{
+			ProductImageManager productImageManager = new ProductImageManager( this.productImageList );
+
+			productImageManager.LoadProductImage();
+
+			using( System.Drawing.Image productImage = productImageManager.LoadProductImage( "Img.Prod.ILE.jpg" ) )
+				Xunit.Assert.True( productImageManager.ImageListContains( productImage ) );
+			Xunit.Assert.False( productImageManager.ImageListContains( new System.Drawing.Bitmap( 16, 16 ) ) );
+		}
+
+		[Xunit.Fact]
 		public void ExceptionKeepsItsMessageThroughSerialization()
 		{
 			System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter =
