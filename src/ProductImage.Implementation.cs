@@ -101,7 +101,7 @@ namespace ServiceTool.Data.ProductImage
 				throw new System.IO.DirectoryNotFoundException( "Product image index must be smaller than number of images (" +
 				                                                this.productImageList.Images.Count + ")!" );
 
-			return this.productImageList.Images[(int) productImageIndex];
+			return this.productImageList.Images[productImageIndex];
         }
 
         public System.Drawing.Image LoadProductImage( string productImageFileName )
