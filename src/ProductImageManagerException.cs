@@ -1,17 +1,14 @@
 namespace ServiceTool.Data.ProductImage
 {
     /// <summary>
-    /// ProductImageManagerException
+    /// Raised by LoadProductImage(string) when the file name is null, empty or not found in the
+    /// image folder.
     /// </summary>
     [System.Serializable]
     public class ProductImageManagerException
         :
         System.Exception
     {
-        /// <summary>
-        /// Raised by LoadProductImage(string) when the file name is null, empty or not found in the
-        /// image folder.
-        /// </summary>
         public ProductImageManagerException()
         { }
 
